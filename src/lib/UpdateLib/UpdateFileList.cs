@@ -245,7 +245,13 @@ namespace UpdateLib
             if (updaterFilePath == null || filename == null || version == null)
                 throw new ArgumentNullException();
 
-            return false;
+            UpdateFileList list = new UpdateFileList( Path.GetDirectoryName( updaterFilePath ), updaterFilePath );
+            UpdateFileEntry entry = list.FindEntry( filename );
+            if ( entry == null )
+                return false;
+            entry.Version = version;
+            list.Save( updaterFilePath );
+            return true;
         }   
 
         public static bool RemoveFile( String updaterFilePath, String filename )
@@ -253,7 +259,13 @@ namespace UpdateLib
             if ( updaterFilePath == null || filename == null )
                 throw new ArgumentNullException();
 
-            return false;
+            UpdateFileList list = new UpdateFileList( Path.GetDirectoryName( updaterFilePath ), updaterFilePath );
+            UpdateFileEntry entry = list.FindEntry( filename );
+            if ( entry == null )
+                return false;
+            list.Remove( entry );
+            list.Save( updaterFilePath );
+            return true;
         }
 
         #region IEnumerable<UpdateFileEntry> Members

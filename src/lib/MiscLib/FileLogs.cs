@@ -1,0 +1,6 @@
+using System.Drawing;
+
+namespace MiscLib.FileLogs
+{
+    public delegate void Delegate_FLog_ColorLog( Color color, string text );
+}

@@ -1,0 +1,11 @@
+namespace UpdateLib
+{
+    public enum DownloadingFileState
+    {
+        Start,
+        Progress,
+        Done,
+        Error,
+        InvalidHash
+    }
+}

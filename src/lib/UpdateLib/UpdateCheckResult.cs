@@ -1,0 +1,11 @@
+namespace UpdateLib
+{
+    public enum UpdateCheckResult
+    {
+        EntryVersionHigher,
+        EntryVersionLower,
+        VersionEqual,
+        ReadError,
+        MissingVersionInfo
+    }
+}
