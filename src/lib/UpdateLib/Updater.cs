@@ -228,7 +228,7 @@ namespace UpdateLib
 
         protected void UpdaterThreadBody()
         {
-            HttpClient Client = new HttpClient() {
+            HttpClient Client = new HttpClient( new HttpClientHandler() { Proxy = this.WebProxy } ) {
                 BaseAddress = new Uri(this.SourceLocation)
             };
 
