@@ -245,7 +245,7 @@ namespace UpdateLib
             if (updaterFilePath == null || filename == null || version == null)
                 throw new ArgumentNullException();
 
-            UpdateFileList list = new UpdateFileList( Path.GetDirectoryName( updaterFilePath ), updaterFilePath );
+            UpdateFileList list = new UpdateFileList( Path.GetDirectoryName( updaterFilePath ), Path.GetFileName( updaterFilePath ) );
             UpdateFileEntry entry = list.FindEntry( filename );
             if ( entry == null )
                 return false;
@@ -259,7 +259,7 @@ namespace UpdateLib
             if ( updaterFilePath == null || filename == null )
                 throw new ArgumentNullException();
 
-            UpdateFileList list = new UpdateFileList( Path.GetDirectoryName( updaterFilePath ), updaterFilePath );
+            UpdateFileList list = new UpdateFileList( Path.GetDirectoryName( updaterFilePath ), Path.GetFileName( updaterFilePath ) );
             UpdateFileEntry entry = list.FindEntry( filename );
             if ( entry == null )
                 return false;
