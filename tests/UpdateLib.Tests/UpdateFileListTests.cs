@@ -24,6 +24,9 @@ namespace UpdateLib.Tests
                 Assert.Equal( 5, entry.Size );
                 Assert.Equal( HelloMD5, entry.MD5hash, ignoreCase: true );
                 Assert.Equal( new System.Version( 0, 0, 0, 1 ), entry.Version );
+
+                list.Save( dir.File( "copy.xml" ) );
+                Assert.Equal( 5, new UpdateFileList( dir.Path, "copy.xml" ).FindEntry( "hello.txt" ).Size );
             }
         }
 

@@ -71,18 +71,24 @@ namespace UpdateLib.Tests
         }
 
         [Fact]
-        public void DownloadsTheFilesThatTheLocalFolderLacksIntoUpdaterFolder()
+        public void DownloadsTheFilesThatTheLocalFolderLacksOrHasChangedIntoUpdaterFolder()
         {
             served.File( "a.txt", "kept" );
             served.File( "b.txt", "fetched content" );
-            Publish( "a.txt", "b.txt" );
+            served.File( "c.txt", "new content" );
+            served.File( "e.txt", "" );
+            Publish( "a.txt", "b.txt", "c.txt", "e.txt" );
             local.File( "a.txt", "kept" );
+            local.File( "c.txt", "old content" );
 
             List<string> events = Run( Source, true );
 
-            Assert.Equal( new[] { "BeforeUpdateFileList", "AfterUpdateFileList", "BeforeFilesCheck", "AfterFilesCheck:b.txt",
-                "BeforeDownload:True", "Start:b.txt", "Progress:b.txt", "Done:b.txt", "AfterDownload:True" }, events );
+            Assert.Equal( new[] { "BeforeUpdateFileList", "AfterUpdateFileList", "BeforeFilesCheck", "AfterFilesCheck:b.txt,c.txt,e.txt",
+                "BeforeDownload:True", "Start:b.txt", "Progress:b.txt", "Done:b.txt", "Start:c.txt", "Progress:c.txt", "Done:c.txt",
+                "Start:e.txt", "Progress:e.txt", "Done:e.txt", "AfterDownload:True" }, events );
             Assert.Equal( "fetched content", File.ReadAllText( Fetched( "b.txt" ) ) );
+            Assert.Equal( "new content", File.ReadAllText( Fetched( "c.txt" ) ) );
+            Assert.Equal( "", File.ReadAllText( Fetched( "e.txt" ) ) );
             Assert.Equal( File.ReadAllText( served.File( "updater.xml" ) ), File.ReadAllText( Fetched( "updater.xml" ) ) );
             Assert.False( File.Exists( Fetched( "a.txt" ) ) );
         }
@@ -127,6 +133,32 @@ namespace UpdateLib.Tests
             WebProxy proxy = new WebProxy( "http://127.0.0.1:" + server.Port );
             Assert.Equal( "AfterDownload:True", Run( "http://updates.example/", true, proxy: proxy ).Last() );
             Assert.True( File.Exists( Fetched( "b.txt" ) ) );
+        }
+
+        [Fact]
+        public void AListedFileOutsideTheUpdaterFolderIsNotWritten()
+        {
+            string md5 = MiscLib.Encryption.MD5.ComputeFromFile( served.File( "escape.txt", "escaped" ) );
+            served.FileList( new[] { "../escape.txt", "", md5 } );
+
+            List<string> events = Run( Source, true );
+
+            Assert.Contains( "Error:../escape.txt", events );
+            Assert.Equal( "AfterDownload:False", events.Last() );
+            Assert.False( File.Exists( Path.Combine( local.Path, "escape.txt" ) ) );
+        }
+
+        [Fact]
+        public void AListThatCannotBeWrittenOrReadRaisesTheExceptionEvent()
+        {
+            served.File( "updater.xml", "not a file list" );
+            string[] failed = { "BeforeUpdateFileList", "AfterUpdateFileList", "Exception" };
+
+            Directory.CreateDirectory( Fetched( "updater.xml" ) );
+            Assert.Equal( failed, Run( Source, true ) );
+
+            Directory.Delete( Fetched( "updater.xml" ) );
+            Assert.Equal( failed, Run( Source, true ) );
         }
 
         [Fact]

@@ -111,7 +111,7 @@ namespace UpdateLib
                 try
                 {
                     FileVersionInfo info = FileVersionInfo.GetVersionInfo(Path.Combine(UpdateDirectory,FileEntry.FileName));
-                    version = info.FileVersion;
+                    version = info.FileVersion ?? FileEntry.Version.ToString(); // a data file: its hash decides
                 }
                 catch
                 {
@@ -212,7 +212,7 @@ namespace UpdateLib
             get
             {
                 XmlDocument xml = new XmlDocument();
-                xml.CreateXmlDeclaration( "1.0", "utf-8", "yes" );
+                xml.AppendChild( xml.CreateXmlDeclaration( "1.0", "utf-8", "yes" ) );
                 xml.AppendChild( xml.CreateElement( "FileListDetails" ) );
                 foreach ( var e in ListFileEntry )
                 {
@@ -232,7 +232,7 @@ namespace UpdateLib
         }
         public void Save( string filename )
         {
-                DataDoc.Save( this.UpdatePathFileName );
+                DataDoc.Save( filename );
         }
 
         public void Save()

@@ -277,15 +277,35 @@ namespace UpdateLib
                     string updaterPathFileName = System.IO.Path.Combine( updaterpath, UpdaterFile );
                     if ( writingOk )
                     {
-                        StreamWriter writer = new StreamWriter( updaterPathFileName );
-                        writer.Write( UpdateFileList );
-                        writer.Close();
+                        try
+                        {
+                            using ( StreamWriter writer = new StreamWriter( updaterPathFileName ) )
+                                writer.Write( UpdateFileList );
+                        }
+                        catch ( ThreadAbortException ) { throw; }
+                        catch ( Exception e )
+                        {
+                            this.OnLog( ColorERR, "[Updater] Writing " + updaterPathFileName + " Ex=" + e.Message + "\n" ); this.OnException( e );
+                            this.Wait( new TimeSpan( 0, 1, 0 ) );
+                            continue;
+                        }
                     }
 
                     UpdateFileEntry[] filesForDownload = new UpdateFileEntry[0];
                     if ( !this.StopChecker )
                     {
-                        UpdateFileList UpdateList = new UpdateFileList( this.BaseDirectory, updaterPathFileName );
+                        UpdateFileList UpdateList;
+                        try
+                        {
+                            UpdateList = new UpdateFileList( this.BaseDirectory, updaterPathFileName );
+                        }
+                        catch ( ThreadAbortException ) { throw; }
+                        catch ( Exception e )
+                        {
+                            this.OnLog( ColorERR, "[Updater] Reading " + updaterPathFileName + " Ex=" + e.Message + "\n" ); this.OnException( e );
+                            this.Wait( new TimeSpan( 0, 1, 0 ) );
+                            continue;
+                        }
 
                         this.OnLog( Color.SaddleBrown, String.Format( "[Updater] BeforeFilesCheck Count={0}\n", UpdateList.Count ) );
                         this.OnBeforeFilesCheck( UpdateList.ToArray() );
@@ -336,8 +356,8 @@ namespace UpdateLib
         {
             if ( !this.StopChecker )
             {
-                this.waitHandle.Reset();
                 this.waitHandle.WaitOne( span );
+                this.waitHandle.Reset();
             }
         }
 
@@ -350,6 +370,12 @@ namespace UpdateLib
             this.OnLog( Color.SaddleBrown, "[Updater] Downloading " + Entry.FileName + "\n" );
 
             string pathFileName = System.IO.Path.Combine(System.IO.Path.Combine(BaseDirectory,UpdaterDir),Entry.FileName).Replace('/','\\');
+            string updaterPath = Path.GetFullPath( Path.Combine( BaseDirectory, UpdaterDir ) ) + Path.DirectorySeparatorChar;
+            if ( !Path.GetFullPath( Path.Combine( updaterPath, Entry.FileName.Replace( '\\', '/' ) ) ).StartsWith( updaterPath, StringComparison.Ordinal ) )
+            {
+                this.OnDownloadingFile( Entry, new IOException( "The file name leaves the updater folder: " + Entry.FileName ) );
+                return false;
+            }
 
             if ( !Directory.Exists( Path.GetDirectoryName( pathFileName ) ) )
             {
@@ -387,11 +413,11 @@ namespace UpdateLib
                 {
                     fileStream.Write( bb, 0, len );
                     totalDownloadedByte += len;
-                    this.OnDownloadingFile( Entry, Convert.ToInt32( (double)totalDownloadedByte / (double)Entry.Size * 100f ) );
+                    this.OnDownloadingFile( Entry, Convert.ToInt32( Entry.Size == 0 ? 100 : (double)totalDownloadedByte / (double)Entry.Size * 100f ) );
                     len = stream.Read( bb, 0, bb.Length );
                 }
 
-                this.OnDownloadingFile( Entry, Convert.ToInt32( (double)totalDownloadedByte / (double)Entry.Size * 100f ) );
+                this.OnDownloadingFile( Entry, Convert.ToInt32( Entry.Size == 0 ? 100 : (double)totalDownloadedByte / (double)Entry.Size * 100f ) );
                 this.OnLog( Color.SaddleBrown, "[Updater] Downloaded " + Entry.FileName + " Size=" + Misc.Bytes2String( Entry.Size ) + "\n" );
 
                 if ( !this.StopChecker )
