@@ -1,7 +1,7 @@
 // Stand-in for the update server and the BelbeTia patch server, which can't be had here: a small HTTP
 // server on 127.0.0.1 that serves the files of one folder to GET requests, plain or proxied (the absolute
-// URI in the request line), with "Range: bytes=N-", and answers the patch client's
-// /motd/vercheck.asp from the folder's catalogue.xml, logging usage reports to its usage.log, so that
+// URI in the request line), with "Range: bytes=N-" (ignored when IgnoreRanges is set), and answers the
+// patch client's /motd/vercheck.asp from the folder's catalogue.xml, logging usage reports to its usage.log, so that
 // UpdateLib's Updater and the BelbeTia patch client run against it.
 // Start: mono UpdateServer.exe <folder> <port>
 using System;
@@ -24,6 +24,9 @@ namespace UpdateServer
 
         private readonly string folder;
         private readonly TcpListener listener;
+
+        /// <summary>Answers a range request with the whole file (200), as a server without range support does.</summary>
+        public bool IgnoreRanges;
 
         public UpdateServer( string folder, int port )
         {
@@ -84,7 +87,7 @@ namespace UpdateServer
                         Send( stream, "200 OK", Encoding.UTF8.GetBytes( VersionCheck( uri.Query.TrimStart( '?' ) ) ) );
                     else if ( !File.Exists( path ) )
                         Send( stream, "404 Not Found", new byte[0] );
-                    else if ( range == null )
+                    else if ( range == null || IgnoreRanges )
                         Send( stream, "200 OK", File.ReadAllBytes( path ) );
                     else
                     {

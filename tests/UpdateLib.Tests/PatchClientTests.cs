@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Xml;
 using PatchClient = BelbeTia.Core.AutoUpdate.Updater;
 using Xunit;
@@ -11,14 +12,16 @@ using Xunit;
 namespace UpdateLib.Tests
 {
     /// <summary>
-    /// The stand-in serves a folder with a catalogue, a signed and an unsigned patch; the default proxy
-    /// points the patch client's fixed server address at it.
+    /// The stand-in serves a folder with a catalogue, a patch signed under a root that the test trusts, one
+    /// signed under an untrusted root and an unsigned one; the default proxy points the patch client's fixed
+    /// server address at it.
     /// </summary>
     public sealed class PatchServerFixture : IDisposable
     {
         public readonly TempFolder Served = new TempFolder();
         public readonly UpdateServer.UpdateServer Server;
         public readonly byte[] Signed;
+        private readonly X509Certificate2 trusted;
         private readonly IWebProxy defaultProxy = WebRequest.DefaultWebProxy;
 
         public PatchServerFixture()
@@ -30,12 +33,31 @@ namespace UpdateLib.Tests
             string exe = typeof( UpdateServer.UpdateServer ).Assembly.Location;
             File.Copy( exe, Served.File( "unsigned.exe" ) );
             File.Copy( exe, Served.File( "signed.exe" ) );
-            Tool( "makecert", "-n \"CN=UpdateLib Test\" -sv test.pvk test.cer" );
-            Tool( "cert2spc", "test.cer test.spc" );
-            Tool( "signcode", "-spc test.spc -v test.pvk -a sha1 signed.exe" );
+            File.Copy( exe, Served.File( "untrusted.exe" ) );
+            Sign( "signed.exe", "UpdateLib Test" );
+            Sign( "untrusted.exe", "Someone Else" );
             Signed = File.ReadAllBytes( Served.File( "signed.exe" ) );
 
+            trusted = new X509Certificate2( Served.File( "signed.exe.cer" ) );
+            using ( X509Store store = RootStore() )
+                store.Add( trusted );
+
             WebRequest.DefaultWebProxy = new WebProxy( "http://127.0.0.1:" + Server.Port );
+        }
+
+        /// <summary>Signs a served file with a new self-signed certificate, kept beside it as name.cer.</summary>
+        private void Sign( string name, string subject )
+        {
+            Tool( "makecert", string.Format( "-r -n \"CN={1}\" -sv {0}.pvk {0}.cer", name, subject ) );
+            Tool( "cert2spc", string.Format( "{0}.cer {0}.spc", name ) );
+            Tool( "signcode", string.Format( "-spc {0}.spc -v {0}.pvk -a sha1 {0}", name ) );
+        }
+
+        private static X509Store RootStore()
+        {
+            X509Store store = new X509Store( StoreName.Root, StoreLocation.CurrentUser );
+            store.Open( OpenFlags.ReadWrite );
+            return store;
         }
 
         private void Tool( string name, string arguments )
@@ -51,6 +73,8 @@ namespace UpdateLib.Tests
         public void Dispose()
         {
             WebRequest.DefaultWebProxy = defaultProxy;
+            using ( X509Store store = RootStore() )
+                store.Remove( trusted );
             Server.Dispose();
             Served.Dispose();
         }
@@ -125,19 +149,34 @@ namespace UpdateLib.Tests
                 File.WriteAllBytes( destPath + "~", fixture.Signed );
                 Assert.True( client.PatchDownload( "http://patches.example/signed.exe", destPath, ( read, total, pct, left ) => { throw new InvalidOperationException( "nothing is left to read" ); } ) );
                 Assert.Equal( fixture.Signed, File.ReadAllBytes( destPath ) );
+
+                File.WriteAllBytes( destPath + "~", fixture.Signed.Take( half ).ToArray() );
+                fixture.Server.IgnoreRanges = true;
+                try
+                {
+                    Assert.True( client.PatchDownload( "http://patches.example/signed.exe", destPath, ( read, total, pct, left ) => false ) );
+                }
+                finally
+                {
+                    fixture.Server.IgnoreRanges = false;
+                }
+                Assert.Equal( fixture.Signed, File.ReadAllBytes( destPath ) );
             }
         }
 
         [Fact]
-        public void PatchDownloadRefusesAnUnsignedPatchAndLeavesNothing()
+        public void PatchDownloadRefusesAnUnsignedOrUntrustedPatchAndLeavesNothing()
         {
             using ( TempFolder dest = new TempFolder() )
             {
                 string destPath = dest.File( "patch.exe" );
 
-                Assert.ThrowsAny<Exception>( () => client.PatchDownload( "http://patches.example/unsigned.exe", destPath, ( read, total, pct, left ) => false ) );
-                Assert.False( File.Exists( destPath ) );
-                Assert.False( File.Exists( destPath + "~" ) );
+                foreach ( string patch in new[] { "unsigned.exe", "untrusted.exe" } )
+                {
+                    Assert.ThrowsAny<Exception>( () => client.PatchDownload( "http://patches.example/" + patch, destPath, ( read, total, pct, left ) => false ) );
+                    Assert.False( File.Exists( destPath ) );
+                    Assert.False( File.Exists( destPath + "~" ) );
+                }
             }
         }
 

@@ -27,7 +27,11 @@ namespace BelbeTia.Core.AutoUpdate
 			HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 			if (response.StatusCode != HttpStatusCode.OK && 
 				response.StatusCode != HttpStatusCode.PartialContent)
-				throw new Exception("Web request failed - " + response.StatusDescription);
+			{
+				string statusDescription = response.StatusDescription;
+				response.Close();
+				throw new Exception("Web request failed - " + statusDescription);
+			}
 
 			response.Close();
 		}
@@ -102,6 +106,9 @@ namespace BelbeTia.Core.AutoUpdate
 						if (response.StatusCode != HttpStatusCode.OK && 
 							response.StatusCode != HttpStatusCode.PartialContent)
 							throw new Exception("Web request failed - " + response.StatusDescription);
+
+						if (response.StatusCode == HttpStatusCode.OK) // the whole file, not the rest of it
+							fileOut.SetLength(0);
 
 						contentLength = response.ContentLength;
 						if (contentLength == 0) // so we don't divide by zero
@@ -182,6 +189,8 @@ namespace BelbeTia.Core.AutoUpdate
 				X509Certificate cert = X509Certificate.CreateFromSignedFile(tempPath);
 				if (cert.Subject == null) 
 					throw new Exception("Missing security certificate on patch");
+				if (!new X509Chain().Build(new X509Certificate2(cert)))
+					throw new Exception("Untrusted security certificate on patch");
 			}
 			catch (System.Exception ex)
 			{
