@@ -70,7 +70,7 @@ namespace UpdateLib
 				try
 				{
 					node = m_updateDb.GetNode("updater/LastFailure", 0);
-					m_lastFailureTime = DateTime.Parse(node.Value);
+					m_lastFailureTime = DateTime.ParseExact(node.Value, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 				}
 				catch
 				{
@@ -126,11 +126,10 @@ namespace UpdateLib
 		public static void CheckForUpdates()
 		{
 			m_updateStage = UpdateStage.usSetup;
+			m_lastEvent = WebDownload.EventType.etWaiting;
 			m_updateThread = new Thread(new ThreadStart(UpdateThread));
 			m_updateThread.Priority = ThreadPriority.BelowNormal;
 			m_updateThread.Start();
-
-			m_lastEvent = WebDownload.EventType.etWaiting;
 		}
 
 		private static void UpdateThread()
@@ -173,6 +172,10 @@ namespace UpdateLib
 				}
 				m_downloader.Begin();
 				m_updateStage = UpdateStage.usRetrievingVersions;
+			}
+			else
+			{
+				m_updateStage = UpdateStage.usComplete;
 			}
 		}
 
@@ -239,10 +242,10 @@ namespace UpdateLib
 			}
 			else if(m_lastEvent == WebDownload.EventType.etFailed)
 			{
+				m_lastEvent = WebDownload.EventType.etWaiting;
+				m_updateStage = UpdateStage.usComplete;
 				if((DateTime.Now-m_lastFailureTime).Days > 7)
 				{
-					m_lastEvent = WebDownload.EventType.etWaiting;
-					m_updateStage = UpdateStage.usComplete;
 					m_lastFailureTime = DateTime.Now;
 					if(m_updateDb.NodeCount("updater/LastFailure") == 0)
 					{
@@ -250,7 +253,7 @@ namespace UpdateLib
 					}
 
 					XmlNode node = m_updateDb.GetNode("updater/LastFailure", 0);
-					node.Value = m_lastFailureTime.ToString("dd/MM/yyyy");
+					node.Value = m_lastFailureTime.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 					m_updateDb.WriteXml(m_updateDbPath);
 					if(FailureEvent != null)
 					{
@@ -325,6 +328,7 @@ namespace UpdateLib
 
 					if(entry.Checksum.ToLower() != checksumStr.ToLower())
 					{
+						writer.Close();
 						m_updateStage = UpdateStage.usComplete;
 						return;
 					}
@@ -380,6 +384,7 @@ namespace UpdateLib
 				m_updateForm.CanClose = true;
 				m_updateForm.Close();
 				m_updateStage = UpdateStage.usComplete;
+				return;
 			}
 
 			if(m_lastEvent >= WebDownload.EventType.etComplete)
@@ -426,12 +431,6 @@ namespace UpdateLib
 				UpdateEntry entry = (UpdateEntry)m_noisyDownloadList[i];
 				string file = m_cachePath + "\\" + entry.Name + ".upd";
 
-				if(entry.Type == "updater")
-				{
-					updaterFile = file;
-					continue;
-				}
-
 				//compute its checksum and verify its correctness
 				MD5 md5 = new MD5CryptoServiceProvider();
 				FileStream reader = new FileStream(file, FileMode.Open);
@@ -445,8 +444,15 @@ namespace UpdateLib
 
 				if(entry.Checksum.ToLower() != checksumStr.ToLower())
 				{
+					writer.Close();
 					m_updateStage = UpdateStage.usComplete;
 					return;
+				}
+
+				if(entry.Type == "updater")
+				{
+					updaterFile = file;
+					continue;
 				}
 
 				writer.WriteStartElement("update");
@@ -528,11 +534,11 @@ namespace UpdateLib
 
 				if(m_versionRegistry.ContainsKey(name))
 				{
-					m_versionRegistry[name] = version;
+					m_versionRegistry[name] = Convert.ToDouble(version);
 				}
 				else
 				{
-					m_versionRegistry.Add(name, version);
+					m_versionRegistry.Add(name, Convert.ToDouble(version));
 				}
 			}
 
