@@ -111,9 +111,9 @@ namespace UpdateLib
 
         public event DownloadingFileEventHandler DownloadingFile;
 
-        protected virtual void OnLog( Color CC, String TT )
+        protected virtual void OnLog( Color color, String text )
         {
-            if ( Event_ColorLog != null ) { Event_ColorLog( CC, TT ); }
+            if ( Event_ColorLog != null ) { Event_ColorLog( color, text ); }
         }
         protected virtual void OnException( Exception exception )
         {
@@ -241,11 +241,11 @@ namespace UpdateLib
                     // update;
                     this.OnLog( ColorOK, "[Updater] BefforeUpdateFileList from " + this._SourceLocation + "updater.xml to " + this.BaseDirectory + "\n" );
                     this.OnBeforeUpdateFileList();
-                    String UpdateFileList;
+                    String fileListXml;
 
                     try
                     {
-                        UpdateFileList = Client.GetStringAsync(UpdaterFile).GetAwaiter().GetResult();
+                        fileListXml = Client.GetStringAsync(UpdaterFile).GetAwaiter().GetResult();
                     }
                     catch ( ThreadAbortException )
                     {
@@ -259,7 +259,7 @@ namespace UpdateLib
                     }
                     if ( !StopChecker )
                     {
-                        this.OnLog( ColorOK, String.Format( "[Updater] AfterUpdateFileList size={0}B\n", UpdateFileList.Length ) );
+                        this.OnLog( ColorOK, String.Format( "[Updater] AfterUpdateFileList size={0}B\n", fileListXml.Length ) );
                         this.OnAfterUpdateFileList();
                     }
 
@@ -280,7 +280,7 @@ namespace UpdateLib
                         try
                         {
                             using ( StreamWriter writer = new StreamWriter( updaterPathFileName ) )
-                                writer.Write( UpdateFileList );
+                                writer.Write( fileListXml );
                         }
                         catch ( ThreadAbortException ) { throw; }
                         catch ( Exception e )
@@ -309,28 +309,28 @@ namespace UpdateLib
 
                         this.OnLog( Color.SaddleBrown, String.Format( "[Updater] BeforeFilesCheck Count={0}\n", UpdateList.Count ) );
                         this.OnBeforeFilesCheck( UpdateList.ToArray() );
-                        foreach ( UpdateFileEntry fileEntryXX in UpdateList.ToArray() )
+                        foreach ( UpdateFileEntry fileEntry in UpdateList.ToArray() )
                         {
-                            this.OnLog( Color.SaddleBrown, String.Format( "[Updater] {0}\n", fileEntryXX ) );
+                            this.OnLog( Color.SaddleBrown, String.Format( "[Updater] {0}\n", fileEntry ) );
                         }
 
                         filesForDownload = UpdateList.CheckFiles();
                         this.OnLog( Color.SaddleBrown, String.Format( "[Updater] AfterFilesCheck Count={0}\n", filesForDownload.Length ) );
                         this.OnAfterFilesCheck( filesForDownload );
-                        foreach ( UpdateFileEntry fileEntryXX in filesForDownload )
+                        foreach ( UpdateFileEntry fileEntry in filesForDownload )
                         {
-                            this.OnLog( Color.SaddleBrown, String.Format( "[Updater] {0}\n", fileEntryXX ) );
+                            this.OnLog( Color.SaddleBrown, String.Format( "[Updater] {0}\n", fileEntry ) );
                         }
                     }
 
                     // download
                     if ( !this.StopChecker && this.OnBeforeDownload( filesForDownload ) )
                     {
-                        bool down = true;
+                        bool filesDownloadedOk = true;
                         foreach ( var e in filesForDownload )
                         {
-                            down = down && this.DownloadFile( Client, e );
-                            if ( this.StopChecker || !down )
+                            filesDownloadedOk = filesDownloadedOk && this.DownloadFile( Client, e );
+                            if ( this.StopChecker || !filesDownloadedOk )
                             {
                                 break;
                             }
@@ -338,7 +338,7 @@ namespace UpdateLib
                         if ( !this.StopChecker )
                         {
                             this.OnLog( Color.SaddleBrown, String.Format( "[Updater] AfterDownload {0} file(s)\n", filesForDownload.Length ) );
-                            this.OnAfterDownload( filesForDownload, down );
+                            this.OnAfterDownload( filesForDownload, filesDownloadedOk );
                         }
                     }
 
@@ -407,14 +407,14 @@ namespace UpdateLib
                 fileStream = new FileStream( pathFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.Read );
 
                 long totalDownloadedByte = 0;
-                byte[] bb = new byte[ 8192 ];
-                int len = stream.Read( bb, 0, bb.Length );
+                byte[] buffer = new byte[ 8192 ];
+                int len = stream.Read( buffer, 0, buffer.Length );
                 while ( !this.StopChecker && len > 0 )
                 {
-                    fileStream.Write( bb, 0, len );
+                    fileStream.Write( buffer, 0, len );
                     totalDownloadedByte += len;
                     this.OnDownloadingFile( Entry, Convert.ToInt32( Entry.Size == 0 ? 100 : (double)totalDownloadedByte / (double)Entry.Size * 100f ) );
-                    len = stream.Read( bb, 0, bb.Length );
+                    len = stream.Read( buffer, 0, buffer.Length );
                 }
 
                 this.OnDownloadingFile( Entry, Convert.ToInt32( Entry.Size == 0 ? 100 : (double)totalDownloadedByte / (double)Entry.Size * 100f ) );
