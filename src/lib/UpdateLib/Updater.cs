@@ -239,7 +239,7 @@ namespace UpdateLib
                 while ( !StopChecker )
                 {
                     // update;
-                    this.OnLog( ColorOK, "[Updater] BefforeUpdateFileList from " + this._SourceLocation + "updater.xml to " + this.BaseDirectory + "\n" );
+                    this.OnLog( ColorOK, "[Updater] BefforeUpdateFileList from " + this._SourceLocation + UpdaterFile + " to " + this.BaseDirectory + "\n" );
                     this.OnBeforeUpdateFileList();
                     String fileListXml;
 
@@ -307,19 +307,19 @@ namespace UpdateLib
                             continue;
                         }
 
-                        this.OnLog( Color.SaddleBrown, String.Format( "[Updater] BeforeFilesCheck Count={0}\n", UpdateList.Count ) );
+                        this.OnLog( ColorOK, String.Format( "[Updater] BeforeFilesCheck Count={0}\n", UpdateList.Count ) );
                         this.OnBeforeFilesCheck( UpdateList.ToArray() );
                         foreach ( UpdateFileEntry fileEntry in UpdateList.ToArray() )
                         {
-                            this.OnLog( Color.SaddleBrown, String.Format( "[Updater] {0}\n", fileEntry ) );
+                            this.OnLog( ColorOK, String.Format( "[Updater] {0}\n", fileEntry ) );
                         }
 
                         filesForDownload = UpdateList.CheckFiles();
-                        this.OnLog( Color.SaddleBrown, String.Format( "[Updater] AfterFilesCheck Count={0}\n", filesForDownload.Length ) );
+                        this.OnLog( ColorOK, String.Format( "[Updater] AfterFilesCheck Count={0}\n", filesForDownload.Length ) );
                         this.OnAfterFilesCheck( filesForDownload );
                         foreach ( UpdateFileEntry fileEntry in filesForDownload )
                         {
-                            this.OnLog( Color.SaddleBrown, String.Format( "[Updater] {0}\n", fileEntry ) );
+                            this.OnLog( ColorOK, String.Format( "[Updater] {0}\n", fileEntry ) );
                         }
                     }
 
@@ -337,7 +337,7 @@ namespace UpdateLib
                         }
                         if ( !this.StopChecker )
                         {
-                            this.OnLog( Color.SaddleBrown, String.Format( "[Updater] AfterDownload {0} file(s)\n", filesForDownload.Length ) );
+                            this.OnLog( ColorOK, String.Format( "[Updater] AfterDownload {0} file(s)\n", filesForDownload.Length ) );
                             this.OnAfterDownload( filesForDownload, filesDownloadedOk );
                         }
                     }
@@ -367,7 +367,7 @@ namespace UpdateLib
             FileStream fileStream = null;
 
             this.OnDownloadingFile( Entry, DownloadingFileState.Start );
-            this.OnLog( Color.SaddleBrown, "[Updater] Downloading " + Entry.FileName + "\n" );
+            this.OnLog( ColorOK, "[Updater] Downloading " + Entry.FileName + "\n" );
 
             string pathFileName = System.IO.Path.Combine(System.IO.Path.Combine(BaseDirectory,UpdaterDir),Entry.FileName).Replace('/','\\');
             string updaterPath = Path.GetFullPath( Path.Combine( BaseDirectory, UpdaterDir ) ) + Path.DirectorySeparatorChar;
@@ -413,12 +413,12 @@ namespace UpdateLib
                 {
                     fileStream.Write( buffer, 0, len );
                     totalDownloadedByte += len;
-                    this.OnDownloadingFile( Entry, Convert.ToInt32( Entry.Size == 0 ? 100 : (double)totalDownloadedByte / (double)Entry.Size * 100f ) );
+                    this.OnDownloadingFile( Entry, Convert.ToInt32( Entry.Size == 0 ? 100 : (double)totalDownloadedByte / Entry.Size * 100 ) );
                     len = stream.Read( buffer, 0, buffer.Length );
                 }
 
-                this.OnDownloadingFile( Entry, Convert.ToInt32( Entry.Size == 0 ? 100 : (double)totalDownloadedByte / (double)Entry.Size * 100f ) );
-                this.OnLog( Color.SaddleBrown, "[Updater] Downloaded " + Entry.FileName + " Size=" + Misc.Bytes2String( Entry.Size ) + "\n" );
+                this.OnDownloadingFile( Entry, Convert.ToInt32( Entry.Size == 0 ? 100 : (double)totalDownloadedByte / Entry.Size * 100 ) );
+                this.OnLog( ColorOK, "[Updater] Downloaded " + Entry.FileName + " Size=" + Misc.Bytes2String( Entry.Size ) + "\n" );
 
                 if ( !this.StopChecker )
                 {
@@ -442,7 +442,7 @@ namespace UpdateLib
 
                 if ( Entry.UpdateImmediately )
                 {
-                    this.OnLog( Color.SaddleBrown, "[Updater] Downloaded update immediately " + Entry.FileName + "\n" );
+                    this.OnLog( ColorOK, "[Updater] Downloaded update immediately " + Entry.FileName + "\n" );
 
                     fileStream.Close();
                     fileStream = null;
@@ -474,7 +474,7 @@ namespace UpdateLib
             if ( !this.StopChecker )
             {
                 this.OnDownloadingFile( Entry, DownloadingFileState.Done );
-                this.OnLog( Color.SaddleBrown, "[Updater] Downloaded " + Entry.FileName + " ...\n" );
+                this.OnLog( ColorOK, "[Updater] Downloaded " + Entry.FileName + " ...\n" );
             }
             return true;
         }
