@@ -48,20 +48,17 @@ namespace UpdateLib
 
                 foreach( XmlElement e in doc.GetElementsByTagName("File") )
                 {
-                    string path =  e.GetAttribute("FilePath").ToString();
-                    string pathEx = string.Format("{0}\\{1}",Path.GetDirectoryName(this.UpdatePathFileName), path);
+                    string path =  e.GetAttribute("FilePath");
 
-                    string size = e.GetAttribute("FileSize").ToString();
-                    string md5 = e.GetAttribute("FileMD5").ToString();
-                    string version = e.GetAttribute("FileVersion").ToString();
+                    string size = e.GetAttribute("FileSize");
+                    string md5 = e.GetAttribute("FileMD5");
+                    string version = e.GetAttribute("FileVersion");
                     
                     bool run = false; 
                     try { run = Convert.ToBoolean(e.GetAttribute("FileRun")); } catch (Exception) { }
 
                     string guid = "";
-                    try { guid = e.GetAttribute("FileGuid").ToString(); } catch (Exception) { }
-
-                    bool UpdateImmediately = false;
+                    try { guid = e.GetAttribute("FileGuid"); } catch (Exception) { }
 
                     UpdateFileEntry FileEntry = new UpdateFileEntry();
                     bool errorFormat = false;
@@ -69,11 +66,11 @@ namespace UpdateLib
                     try
                     {
                         FileEntry.FileName = path;
-                        FileEntry.Version = version.Length == 0 ? new Version("0.0.0.0") : new Version(e.GetAttribute("FileVersion").ToString());
+                        FileEntry.Version = version.Length == 0 ? new Version("0.0.0.0") : new Version(version);
                         FileEntry.MD5hash = md5;
                         FileEntry.Size = Convert.ToUInt32(size);
                         FileEntry.DateTime = DateTime.MinValue;
-                        FileEntry.UpdateImmediately = UpdateImmediately;
+                        FileEntry.UpdateImmediately = false;
                         FileEntry.VersionEmbedded = ( version.Length > 0 );
                         FileEntry.FileRun = run;
                         FileEntry.Guid = guid;
@@ -222,7 +219,7 @@ namespace UpdateLib
                     f.SetAttribute( "FileMD5", e.MD5hash );
                     f.SetAttribute( "FileVersion", e.Version.ToString() );
                     if (e.FileRun) f.SetAttribute( "FileRun", e.FileRun.ToString() );
-                    if (!string.IsNullOrEmpty(e.Guid)) f.SetAttribute( "FileGuid", e.Guid.ToString() );
+                    if (!string.IsNullOrEmpty(e.Guid)) f.SetAttribute( "FileGuid", e.Guid );
                     
                     xml.DocumentElement.AppendChild( f );
                 }
@@ -237,7 +234,7 @@ namespace UpdateLib
 
         public void Save()
         {
-            Save( Path.Combine( UpdateDirectory, "updater.xml" ) );
+            Save( Path.Combine( UpdateDirectory, Updater.UpdaterFile ) );
         }
 
         public static bool UpdateFileVersion(String updaterFilePath, String filename, Version version)
