@@ -127,7 +127,7 @@ namespace BelbeTia.Core.AutoUpdate
 							if (bytesPerSecond == 0)
 								bytesPerSecond = 1;
 							TimeSpan remaining = new TimeSpan(0, 0, (int)((contentLength - bytesDownloaded) / bytesPerSecond));
-							if (OnProgress((long)bytesDownloaded, contentLength, 
+							if (OnProgress(bytesDownloaded, contentLength, 
 								(int)(bytesDownloaded * 100 / contentLength), remaining))
 							{
 								wasCanceled = true;
