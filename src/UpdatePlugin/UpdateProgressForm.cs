@@ -178,10 +178,10 @@ namespace UpdateLib
 				message = message.Replace("[[progress]]", progress.ToString());
 			currentProgress.Text = message;
 
-			string message2 = CoreLib.LanguageDb.GetElement("text.update.stage");
-				message2 = message2.Replace("[[current file]]", (m_currentFile + 1).ToString());
-				message2 = message2.Replace("[[total files]]", m_totalFiles.ToString());
-			stageDescription.Text = message2;
+			string stageMessage = CoreLib.LanguageDb.GetElement("text.update.stage");
+				stageMessage = stageMessage.Replace("[[current file]]", (m_currentFile + 1).ToString());
+				stageMessage = stageMessage.Replace("[[total files]]", m_totalFiles.ToString());
+			stageDescription.Text = stageMessage;
 		}
 
 		private void cancelButton_Click(object sender, System.EventArgs e)
