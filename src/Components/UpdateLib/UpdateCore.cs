@@ -483,17 +483,17 @@ namespace UpdateLib
 				updArgs += " " + ActionManager.Arguments[i];
 			}
 
-			string file1 = m_cachePath + "\\updater.exe";
-			if(File.Exists(file1))
+			string updaterExe = m_cachePath + "\\updater.exe";
+			if(File.Exists(updaterExe))
 			{
-				File.Delete(file1);
+				File.Delete(updaterExe);
 			}
 
 			ZipReader zipReader = new ZipReader(updaterFile);
 			zipReader.Extract("*.*", m_cachePath, false, true);
 
 			System.Diagnostics.Process updaterProc = new System.Diagnostics.Process();
-			updaterProc.StartInfo.FileName = file1;
+			updaterProc.StartInfo.FileName = updaterExe;
 			updaterProc.StartInfo.Arguments = updArgs;
 			updaterProc.StartInfo.WorkingDirectory = Application.StartupPath;
 			updaterProc.Start();
